@@ -82,8 +82,8 @@ namespace SDCEngine
             XElement xmile_header = xml.Element(ns + "header");
             XElement xmile_model = xml.Element(ns + "model");
 
-            XElement xml_title = xmile_header.Element(ns + "name");
-            if (!String.IsNullOrWhiteSpace(xml_title.Value))
+            XElement xml_title = xmile_header?.Element(ns + "name");
+            if (!String.IsNullOrWhiteSpace(xml_title?.Value))
             {
                 newModel.uiTitle = xml_title.Value;
             }
@@ -169,7 +169,7 @@ namespace SDCEngine
 
             XElement xmile_doc = new XElement(ns + "XMILE", new XAttribute("version", "1.0"));
             xmldoc.Add(xmile_doc);
-            XElement xmile_header = new XElement(ns + "header");
+            XElement xmile_header = new XElement(ns + "header", new XElement(ns + "name", sdmodel.uiTitle));
             XElement xmile_model = new XElement(ns + "model");
             xmile_doc.Add(xmile_header);
             xmile_doc.Add(xmile_model);

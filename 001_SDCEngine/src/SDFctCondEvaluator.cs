@@ -36,9 +36,9 @@ namespace SDCEngine
             // Installs the condition tables: no named functions, the comparison and logical
             // operators, and the true/false constants; maxOpPriority 4 equals the highest priority
             // in the operator table.
-            it = Functions;
-            ot = Operators;
-            ct = Constants;
+            j = Functions;
+            k = Operators;
+            l = Constants;
             maxOpPriority = 4;
             // The inner parser is created once per evaluator and reused to read every operand.
             parser = new Parser();

@@ -39,8 +39,8 @@ namespace SDCEngine
 
             switch (i_mode)
             {
-                case SDMode.ramp_up:
-                case SDMode.ramp_down:
+                case SDMode.up:
+                case SDMode.down:
                     for (int t = 0; t <= SDTime.T_max; t++)
                     {
                         this._values[t] = i_startvalue * (100 + i_percent * t / SDTime.T_max) / 100;

@@ -10,7 +10,7 @@ namespace SDCEngine
             init();
         }
 
-        override protected void init()
+        protected void init()
         {
             init("Small Business Simulation (10 Product Lines)", "English", SDTime.ThisYear, 64, SDTimeUnit.months);
 

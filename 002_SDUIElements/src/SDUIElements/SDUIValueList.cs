@@ -49,16 +49,17 @@ namespace SDUIElements
                 SDUI_InputValue ui_value = new SDUI_InputValue(value);                
                 ui_value.init();
                 ui_value.UIV_Activated += uiv_Activated;
-                ui_value.UIV_ModeChanged += uiv_ModeChanged;
-                ui_value.initComponents();
+                ui_value.UIV_InputValueModeChanged += uiv_ModeChanged;
+                ui_value.layout_Components(ui_value.Width);
                 
                 sy = ui_value.Height;
                 ui_value.Location = new Point(x + index * sx, y + index * sy);
                 
                 Color back = SDUI_ColorFactory.CF.nextColor();                
-                ui_value.setBackColor(back);
+                ui_value.uiColor = back;
                 
                 uiInputValues.Add(ui_value);                
+                ui_value.suppressEvents = false; // built: the row takes input from now on
                 index++;
             }            
         }
@@ -67,7 +68,7 @@ namespace SDUIElements
         {
             foreach (SDUI_InputValue ui_v in uiInputValues)
             {
-                ui_v.showCurrentInputValue();
+                ui_v.showCurrentValue();
             }
         }
 
@@ -90,11 +91,11 @@ namespace SDUIElements
             {
                 if (ui_v != ui_value)
                 {
-                    if (ui_v.getRadioButtonActivateChecked())
-                        ui_v.setRadioButtonActivateChecked(false);
+                    if (ui_v.uiActivated)
+                        ui_v.uiActivated = false;
                 }                    
             }
-            ui_value.setRadioButtonActivateChecked(true);
+            ui_value.uiActivated = true;
         }
         protected void resetAllModes(SDUI_InputValue ui_value)
         {
@@ -154,16 +155,17 @@ namespace SDUIElements
                 SDUI_TargetValue ui_value = (value is SDStockValue) ? new SDUI_StockValue((SDStockValue)value) : new SDUI_TargetValue(value);
 
                 ui_value.init();
-                ui_value.UTV_Activated += utv_Activated;                
-                ui_value.initComponents();
+                ui_value.UIV_Activated += utv_Activated;                
+                ui_value.layout_Components(ui_value.Width);
 
                 sy = ui_value.Height;
                 ui_value.Location = new Point(x + index * sx, y + index * sy);
 
                 Color back = SDUI_ColorFactory.CF.nextColor();
-                ui_value.setBackColor(back);
+                ui_value.uiColor = back;
 
                 uiTargetValues.Add(ui_value);
+                ui_value.suppressEvents = false; // built: the row takes input from now on
                 index++;
             }            
         }
@@ -172,15 +174,15 @@ namespace SDUIElements
         {
             foreach (SDUI_TargetValue ui_v in uiTargetValues)
             {
-                ui_v.getTargetValue().SDEvaluateTarget();                                
-                ui_v.showCurrentTargetValue();
+                ui_v.sdV.SDEvaluateTarget();                                
+                ui_v.showCurrentValue();
             }
         }
         public void showCurrentTargetValues()
         {
             foreach (SDUI_TargetValue ui_v in uiTargetValues)
             {                
-                ui_v.showCurrentTargetValue();
+                ui_v.showCurrentValue();
             }
         }
 

@@ -5,9 +5,6 @@
  * by one or two, and NameOf maps a colour from the table back to its key. The form itself carries
  * only designer layout settings.
  */
-using Body;
-using Enums;
-using Interfaces;
 using SDCEngine;
 using System.Collections.Generic;
 using System.ComponentModel;

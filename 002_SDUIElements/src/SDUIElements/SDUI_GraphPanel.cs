@@ -371,7 +371,7 @@ namespace SDUIElements
                 return;
 
             bool frame_circles = uiv.sdV.isTargetKind;
-            int num_of_skipped_points_in_graph = SDTime.T_unit == SDTimeUnit.Month ? 6 : 5;
+            int num_of_skipped_points_in_graph = SDTime.T_unit == SDTimeUnit.months ? 6 : 5;
             if (SDTime.T_max > 120)
                 num_of_skipped_points_in_graph *= 2;
             bool paint_all_target_circles = frame_circles && (gpix_xWidth / SDTime.T_max) >= 10;
@@ -431,7 +431,7 @@ namespace SDUIElements
             // coords
             //
             int Tmax = SDTime.T_max;
-            int num_of_skipped_points_in_graph = SDTime.T_unit == SDTimeUnit.Month ? 6 : 5;
+            int num_of_skipped_points_in_graph = SDTime.T_unit == SDTimeUnit.months ? 6 : 5;
             if (SDTime.T_max > 120)
                 num_of_skipped_points_in_graph *= 2;
             int sx = gpix_x0;

@@ -17,7 +17,7 @@ namespace SDUIElements {
 
         [NonSerialized()]
         protected ComboBox uiModeCombo;
-        private SDUI_DetailCommentEditor uiCommentEditor;
+        private SDUI_CommentEditor uiCommentEditor;
 
         #region Access Properties
         public new SDInputValue sdV {
@@ -38,7 +38,7 @@ namespace SDUIElements {
             newMode = sdV.mode;
             changingMode = false;
             this.InitializeComponent();
-            uiCommentEditor = new SDUI_DetailCommentEditor();
+            uiCommentEditor = new SDUI_CommentEditor();
         }
 
         internal SDUI_InputValue(SDInputValue sdiv) {
@@ -46,7 +46,7 @@ namespace SDUIElements {
             newMode = sdV.mode;
             changingMode = false;
             this.InitializeComponent();
-            uiCommentEditor = new SDUI_DetailCommentEditor();
+            uiCommentEditor = new SDUI_CommentEditor();
         }
         #endregion
 
@@ -242,7 +242,7 @@ namespace SDUIElements {
         }
         #endregion
         protected override void showDetailFormulaEditor() {
-            this.uiCommentEditor = new SDUI_DetailCommentEditor();
+            this.uiCommentEditor = new SDUI_CommentEditor();
             this.uiCommentEditor.ShowComment(this.sdV);
         }
         #endregion

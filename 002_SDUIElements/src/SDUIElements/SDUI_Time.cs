@@ -56,7 +56,7 @@ namespace SDUIElements
             lbl_t.Text = Constants.TXT_PROMPT_TIME_T + (SDTime.T < 10 ? Constants.PERIOD : string.Empty) + SDTime.T + Constants.PERIOD + SDTime.T_unit.ToString() + Constants.RIGHT_BRACKET;
             lbl_v.Text = Constants.TIME_SPAN + SDTime.getDateString(SDTime.T);
             lbl_nu0.Text = SDTime.getDateString(0);
-            lbl_nue.Text = (SDTime.T_unit == SDTimeUnit.Year) ? SDTime.getDateString(SDTime.T_max) : (Constants.TEXT_VIA + SDTime.getDateString(SDTime.T_max));
+            lbl_nue.Text = (SDTime.T_unit == SDTimeUnit.years) ? SDTime.getDateString(SDTime.T_max) : (Constants.TEXT_VIA + SDTime.getDateString(SDTime.T_max));
         }
 
         #region Event handling

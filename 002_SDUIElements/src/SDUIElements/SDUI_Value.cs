@@ -405,7 +405,7 @@ namespace SDUIElements
 			sdV.cv = val;
 			uiValueBox.Text = sdV.cvs;
 
-			if (sdV is SDInputValue && ((SDInputValue)sdV).mode == SDMode.Sim)
+			if (sdV is SDInputValue && ((SDInputValue)sdV).mode == SDMode.stable)
 			{
 				sdV.clear(val);
 			}
