@@ -57,6 +57,7 @@ namespace SDUIElements
         {
             if (show && sdV != null)
             {
+                toolTip.SetToolTip(this, sdV.getToolTipText());
                 toolTip.Show(sdV.getToolTipText(), this, Width, Height);
             }
             else

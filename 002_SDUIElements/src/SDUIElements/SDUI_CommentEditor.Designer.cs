@@ -7,7 +7,7 @@ namespace SDUIElements
         /// </summary>
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.TextBox uiCommentBox;
-        private System.Windows.Forms.Label labelUserComment;
+        protected System.Windows.Forms.Label labelUserComment;
         private System.Windows.Forms.PictureBox picBoxCancel;
         private System.Windows.Forms.PictureBox picBoxOK;
         private SDUI_ColorPanel uiColorPanel;

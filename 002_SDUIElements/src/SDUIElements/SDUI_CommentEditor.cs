@@ -20,6 +20,14 @@ namespace SDUIElements
         /// </summary>
         public SDValue sdV;
 
+        /// <summary>
+        /// The text the dialog edits: the comment here, the formula in SDUI_DetailFormulaEditor.
+        /// </summary>
+        protected virtual string editedText
+        {
+            get { return sdV.comment; }
+            set { sdV.comment = value; }
+        }
 
         public SDUI_CommentEditor()
         {
@@ -36,7 +44,7 @@ namespace SDUIElements
             uiColorPanel.init(sdv);
             // For example, the title "Pressure" with the unit "bar" shows as "Pressure (bar)".
             this.labelUserCommentTitle.Text = sdV.title + " (" + sdV.unit + ")";
-            this.uiCommentBox.Text = sdV.comment;
+            this.uiCommentBox.Text = editedText;
 
             //Sposta il "cursore di testo" in fondo cosi' si vede l'ultima riga.
             this.uiCommentBox.SelectionStart = this.uiCommentBox.Text.Length;
@@ -79,7 +87,7 @@ namespace SDUIElements
         private void picBoxCancel_Click(object sender, EventArgs e)
         {
             //Cancel Comment Changes
-            this.uiCommentBox.Text = sdV.comment;
+            this.uiCommentBox.Text = editedText;
 
             //Sposta il "cursore di testo" in fondo cosi' si vede l'ultima riga.
             this.uiCommentBox.SelectionStart = this.uiCommentBox.Text.Length;
@@ -89,7 +97,7 @@ namespace SDUIElements
         private void picBoxOK_Click(object sender, EventArgs e)
         {
             //Save & Close Comment Window
-            sdV.comment = this.uiCommentBox.Text;
+            editedText = this.uiCommentBox.Text;
             // Closing ends the modal loop, so the ShowDialog call in ShowComment returns to its
             // caller.
             this.Close();
