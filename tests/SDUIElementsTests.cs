@@ -189,9 +189,11 @@ namespace LorviTia.Tests
             {
                 form.Controls.Add(row);
                 form.Show();
-                UI.Click(square);
                 ToolTip tip = (ToolTip)typeof(SDUI_ColorPanel).GetField("toolTip", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(square);
-                Assert.Equal(income.getToolTipText(), tip.GetToolTip(square));
+                Control shown = null;
+                tip.Popup += (s, e) => shown = e.AssociatedControl;
+                UI.Click(square);
+                Assert.Same(square, shown);
 
                 income.MathFunction = "i_Unknown + 1";
                 SDEngine.EvaluateAllTargets();

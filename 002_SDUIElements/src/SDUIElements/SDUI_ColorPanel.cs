@@ -57,13 +57,18 @@ namespace SDUIElements
         {
             if (show && sdV != null)
             {
-                toolTip.SetToolTip(this, sdV.getToolTipText());
                 toolTip.Show(sdV.getToolTipText(), this, Width, Height);
             }
             else
             {
                 toolTip.Hide(this);
             }
+        }
+
+        protected override void OnMouseLeave(System.EventArgs e)
+        {
+            base.OnMouseLeave(e);
+            showToolTip(false);
         }
     }
 }
