@@ -1,8 +1,9 @@
 /*
  * Shows a stock value, the running total of a target formula up to the current simulation time
  * SDTime.T. Both constructors store the value object through sdV, which keeps it in the inherited
- * _sdV field. They also give the colour square the " S" caption. showCurrentValue writes the total
- * at SDTime.T into uiValueBox; the square's tooltip is the stock's getToolTipText.
+ * _sdV field. They also give the colour square the " S" caption. The inherited showCurrentValue
+ * writes the total at SDTime.T into uiValueBox, since a stock's cvs is its integral; the square's
+ * tooltip is the stock's getToolTipText.
  */
 using System.Drawing;
 using System.Windows.Forms;
@@ -40,14 +41,6 @@ namespace SDUIElements
 			this.Name = "SDUI_StockValue";
 			this.uiColorPanel.Font = new System.Drawing.Font( "Palatino Linotype", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (byte)( 0 ) ) );
 			this.uiColorPanel.Text = " S";
-		}
-
-		internal override void showCurrentValue()
-		{
-			// display the value at the current time t
-			uiValueBox.Text = sdV.cvs;
-
-			uiColorPanel.checkUIErrorSign();
 		}
 
 		protected override void Dispose( bool disposing )
