@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -39,6 +40,12 @@ namespace LorviTia.Tests
                 Assert.Equal(13, form.inputPanel.Controls.Count);
                 Assert.Equal(15, form.targetPanel.Controls.Count);
                 Assert.Equal("1005.67", Shown(form.targetPanel, "S_BankAccountBalance"));
+
+                // the theme of SDSettings: dark panels and rows, dark results on grey boxes
+                Assert.Equal(SDSettings.stdBackColor, form.targetPanel.BackColor);
+                Assert.Equal(SDSettings.stdBackColor, form.uiGraph.BackColor);
+                Assert.Equal(SDSettings.stdBackColor, Row(form.inputPanel, "i_Employees").BackColor);
+                Assert.Equal(Color.FromArgb(48, 44, 60), UI.Child<TextBox>(Row(form.targetPanel, "T_NetProfit"), "uiValueBox").ForeColor);
             }
         }
 

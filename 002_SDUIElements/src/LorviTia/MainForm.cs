@@ -24,6 +24,9 @@ namespace LorviTia
         public MainForm(string[] args)
         {
             InitializeComponent();
+            uiGraph.activateUITheme(SDSettings.darkUITheme, SDSettings.stdBackColor, SDSettings.stdForeColor);
+            inputPanel.BackColor = SDSettings.stdBackColor;
+            targetPanel.BackColor = SDSettings.stdBackColor;
 
             SDEngine.uiProgramName = SDSettings.uiProgramName;
             SDEngine.initSDModels(new SDModel[] {

@@ -51,6 +51,7 @@ namespace SDUIElements
                 ui_value.UIV_Activated += uiv_Activated;
                 ui_value.UIV_InputValueModeChanged += uiv_ModeChanged;
                 ui_value.layout_Components(ui_value.Width);
+                ui_value.activateUITheme(SDSettings.darkUITheme, SDSettings.stdBackColor, SDSettings.stdForeColor);
                 
                 sy = ui_value.Height;
                 ui_value.Location = new Point(x + index * sx, y + index * sy);
@@ -157,6 +158,7 @@ namespace SDUIElements
                 ui_value.init();
                 ui_value.UIV_Activated += utv_Activated;                
                 ui_value.layout_Components(ui_value.Width);
+                ui_value.activateUITheme(SDSettings.darkUITheme, SDSettings.stdBackColor, SDSettings.stdForeColor);
 
                 sy = ui_value.Height;
                 ui_value.Location = new Point(x + index * sx, y + index * sy);
