@@ -45,17 +45,28 @@ namespace LorviTia.Tests
         {
             SDModel model = UI.LoadBakery();
             SDUI_InputValueList list = new SDUI_InputValueList(model.sdInputValues);
-            SDUI_InputValue row = InputRow(list, "i_WorkDays");
+            SDUI_InputValue row = InputRow(list, "i_Employees");
             ComboBox combo = UI.Child<ComboBox>(row, "uiModeCombo");
-            int modeChanged = 0, activated = 0;
-            row.UIV_InputValueModeChanged += (s, e) => modeChanged++;
+            int changed = 0, activated = 0;
+            row.UIV_InputValueChanged += (s, e) => changed++;
             row.UIV_Activated += (s, e) => activated++;
+            Action<string> choose = mode => { combo.SelectedItem = mode; UI.Raise(combo, "OnSelectionChangeCommitted", EventArgs.Empty); };
+            SDTime.T = SDTime.T_max;
 
-            combo.SelectedItem = "up";
-            UI.Raise(combo, "OnSelectionChangeCommitted", EventArgs.Empty);
-            Assert.Equal("up?", combo.Text);
-            Assert.Equal(SDMode.up, row.newMode);
-            Assert.Equal(1, modeChanged);
+            choose("up");
+            Assert.Equal("up", combo.Text);
+            Assert.DoesNotContain("up?", combo.Items.Cast<string>());
+            Assert.Equal(SDMode.up, row.sdV.mode);
+            Assert.Equal(new[] { 1.0, 1.5, 2.0 }, new[] { row.sdV.cV(0), row.sdV.cV(SDTime.T_max / 2), row.sdV.cV(SDTime.T_max) });
+            Assert.Equal("2.00", UI.Child<TextBox>(row, "uiValueBox").Text);
+            Assert.Equal(1, changed);
+
+            row.sdV.setV(5, 3);
+            choose("free steps");
+            Assert.Equal(new[] { 5.0, 2.0 }, new[] { row.sdV.cV(3), row.sdV.cV(SDTime.T_max) });
+            choose("===");
+            Assert.All(Enumerable.Range(0, SDTime.T_max + 1), t => Assert.Equal(1.0, row.sdV.cV(t)));
+            Assert.Equal(3, changed);
 
             UI.Click(UI.Child<RadioButton>(row, "uiRadio"));
             Assert.True(row.sdV.activated);

@@ -81,7 +81,20 @@ namespace SDUIElements
         }
         protected void uiv_ModeChanged(object sender, EventArgs e)
         {
-            
+            SDUI_InputValue ui_value = sender as SDUI_InputValue;
+            SDUI_InputValue shadow = new SDUI_InputValue();
+            shadow.shadowInit(ui_value);
+            if (ui_value.newMode != SDMode.free_steps) // free steps keeps the values as they are
+            {
+                SDFormula mode_fct = new SDFormula(ui_value.newMode);
+                double x = ui_value.sdV.cV(0);
+                for (int t = 0; t <= SDTime.T_max; t++)
+                {
+                    shadow.sdV.setV(mode_fct.SDEvaluateInputValueAt(x, t), t);
+                }
+            }
+            ui_value.assignNewMode(shadow);
+            ui_value.fire_InputValueChanged();
         }
         #endregion Event handling
 
