@@ -34,6 +34,14 @@ namespace LorviTia.Tests
             Assert.StartsWith(message, error.Message);
         }
 
+        private class Conditions : SDFctCondEvaluator<double, SDFormulaParser>
+        {
+            internal double Constant(string name)
+            {
+                return executeConstant(isConstant(name));
+            }
+        }
+
         [Fact]
         public void CondEvaluator_GivesOneOrZero()
         {
@@ -43,6 +51,9 @@ namespace LorviTia.Tests
             Assert.Equal(1, cond.parse("1 != 2 && (2 <= 1 || 4 > 3)"));
             Assert.Equal(1, cond.parse("!(1 > 2)"));
             Assert.Equal(0, cond.parse("1 + 1 == 3"));
+            // the words true and false stand for 1 and 0
+            Conditions words = new Conditions();
+            Assert.Equal(new[] { 1.0, 0.0 }, new[] { words.Constant("true"), words.Constant("false") });
         }
 
         #endregion
@@ -69,6 +80,13 @@ namespace LorviTia.Tests
             SDEngine.EvaluateAllTargets();
             Assert.Equal(3200, UI.Value<SDTargetValue>("T_TotalEmployeeCost").cV(SDTime.T_max), 6);
             Assert.Equal(profit.cV(0) * 3, balance.cV(2), 6);
+
+            // an index written as t alone reads the current step
+            SDTargetValue added = new SDTargetValue("Added Staff", "i_Employees[t] - i_Employees[0]", "Nr");
+            SDEngine.sdModel.sdTargetValues.Add(added);
+            UI.Value<SDInputValue>("i_Employees").setV(5, 3);
+            SDEngine.EvaluateAllTargets();
+            Assert.Equal(new[] { 0.0, 3.0 }, new[] { added.cV(2), added.cV(3) });
         }
 
         [Fact]
@@ -82,6 +100,88 @@ namespace LorviTia.Tests
 
             Assert.Contains("depends on itself", loop.errormsg);
             Assert.False(UI.Value<SDTargetValue>("T_NetProfit").hasError);
+
+            // a longer name that begins with a target's own name is another value
+            SDTargetValue cost = new SDTargetValue("Cost", "T_Cost2 * 2", "x");
+            model.sdTargetValues.Add(cost);
+            model.sdTargetValues.Add(new SDTargetValue("Cost 2", "5", "x"));
+            SDEngine.EvaluateAllTargets();
+            Assert.False(cost.hasError, cost.errormsg);
+            Assert.Equal(10, cost.cV(0), 6);
+        }
+
+        private static double V(string keyname, int t = 0)
+        {
+            return UI.Value<SDValue>(keyname).cV(t);
+        }
+
+        private static void Set(string keyname, double value)
+        {
+            UI.Value<SDInputValue>(keyname).clear(value);
+            SDEngine.EvaluateAllTargets();
+        }
+
+        [Fact]
+        public void Simulate_ModelsCountEachCostAndIncomeOnce()
+        {
+            foreach (Type type in typeof(SDModel).Assembly.GetTypes().Where(type => type.IsSubclassOf(typeof(SDModel))))
+            {
+                SDModel model = (SDModel)Activator.CreateInstance(type);
+                Assert.Equal(model.sdTargetValues.Count, model.sdTargetValues.Select(v => v.keyname).Distinct().Count());
+            }
+
+            // the household with PV still pays the monthly base tariff, so it leaves the gain as it is
+            foreach (string[] pv in new[] {
+                new[] { "SDModel_AllinOnePV_de", "i_NetzpreisBasistarif", "T_PVAnlageRelatNettoGewinn" },
+                new[] { "SDModel_PVSystem_de", "i_NetzpreisBasistarif", "T_PVAnlageRelativerNettoGewinn" },
+                new[] { "SDModel_PVSystem", "i_NetPriceMonthlyBasic", "T_PVSystemRelativeNetProfit" } })
+            {
+                SDEngine.loadModel((SDModel)Activator.CreateInstance(typeof(SDModel).Assembly.GetType("SDCEngine." + pv[0])));
+                double gain = V(pv[2], 10);
+                Set(pv[1], 0);
+                Assert.Equal(gain, V(pv[2], 10), 6);
+            }
+
+            SDEngine.loadModel(new SDModel_AllinOnePV_de());
+            Assert.Equal(UI.Value<SDValue>("T_EffektivVerbleibendeKapazität").unit, UI.Value<SDValue>("i_InstallierteLeistung").unit);
+
+            // advertising is paid for
+            SDEngine.loadModel(new SDModel_AppDeveloper());
+            Set("i_MarketingAdwordBudget", 3);
+            Assert.Equal(V("T_TotalEmployeeCost") + V("i_FixedCost") + 90, V("T_TotalCost"), 6);
+            SDEngine.loadModel(new SDModel_IoTDeveloper());
+            Set("i_MarketingAdwordBudget", 3);
+            Assert.Equal(V("T_TotalEmployeeCost") + V("T_IoTDeviceProductionCost") + V("T_PromoItemGiveawayCost") + V("i_FixedCost") + 90, V("T_TotalCost"), 6);
+            // buyers are the visitors who took the promo item and then bought
+            Assert.Equal(V("T_DailyPromoItemGiveaways") * V("i_WebsiteToDeviceSalesConv") / 100 + V("i_ThirdPartyWebStoreSales") / 30, V("T_DailyIoTDevicesSold"), 6);
+
+            SDEngine.loadModel(new SDModel_CoffeeBikeGmbH());
+            double coffee = V("T_KaffeeUmsatz");
+            Set("i_CoffeeBiker", 2);
+            Assert.Equal(2 * coffee, V("T_KaffeeUmsatz"), 6);
+
+            SDEngine.loadModel(new SDModel_MultiMaterial());
+            double single = V("T_SingleItemProductionCost"), materialAndEnergy = V("T_TotalMaterialAndEnergyCost");
+            Set("i_ProductEnergyCost", V("i_ProductEnergyCost") + 1);
+            Assert.Equal(single + 1, V("T_SingleItemProductionCost"), 6);
+            Assert.Equal(materialAndEnergy + V("i_ProductDailyProduction") * V("i_WorkDays"), V("T_TotalMaterialAndEnergyCost"), 6);
+
+            // fixed income is no sales revenue and is added once, after tax
+            foreach (SDModel model in new SDModel[] { new SDModel_SmallBusiness_3(), new SDModel_SmallBusiness_5(), new SDModel_SmallBusiness_10() })
+            {
+                SDEngine.loadModel(model);
+                Set("i_FixedIncome", 1000);
+                Assert.Equal(V("T_DailyRevenue") * V("i_WorkDays"), V("T_GrossRevenue"), 6);
+                Assert.Equal(V("T_GrossRevenue") * (100 - V("i_SalesTax")) / 100 + 1000, V("T_NetIncome"), 6);
+            }
+
+            // salaried staff with few orders: the material and parts are paid all the same
+            foreach (SDModel model in new SDModel[] { new SDModel_BusinessProcessManager(), new SDModel_BusinessProcessManager_es() })
+            {
+                SDEngine.loadModel(model);
+                Set("i_ProcessCustomers", 5);
+                Assert.Equal(V("T_TotalEmployeeCost") + V("T_TotalMaterialAndParts") + V("i_FixedCost"), V("T_TotalCost"), 6);
+            }
         }
 
         #endregion
@@ -96,6 +196,9 @@ namespace LorviTia.Tests
             price.clear(3.95);
             price.activated = true;
             price.setUserComment("per loaf\nwith tax");
+            SDInputValue sales = UI.Value<SDInputValue>("i_BreadDailySales");
+            sales.setUserComment("a day\r\nat most");
+            Assert.Equal("a day" + Environment.NewLine + "at most" + Environment.NewLine, sales.comment);
             SDEngine.EvaluateAllTargets();
             double[] balance = Enumerable.Range(0, SDTime.T_Size).Select(t => UI.Value<SDStockValue>("S_BankAccountBalance").cV(t)).ToArray();
             string file = Path.Combine(Path.GetTempPath(), "lorvitia-saved.xmile");
@@ -146,6 +249,10 @@ namespace LorviTia.Tests
             SDModel model = UI.LoadBakery();
             SDInputValue hours = UI.Value<SDInputValue>("i_WorkHours");
             SDInputValue days = UI.Value<SDInputValue>("i_WorkDays");
+            model.sdInputValues.Add(new SDInputValue("Work hours 2", "h/d", 2));
+            SDTargetValue overtime = new SDTargetValue("Overtime", "i_WorkHours2 - i_WorkHours", "h/d");
+            model.sdTargetValues.Add(overtime);
+            SDEngine.EvaluateAllTargets();
 
             hours.title = "Daily Hours";
             model.updateSDValueTitle(hours);
@@ -155,6 +262,7 @@ namespace LorviTia.Tests
             Assert.Equal("i_DailyHours", hours.keyname);
             Assert.Equal("Daily HoursX", days.title);
             Assert.Equal("i_SalaryPerHour * i_DailyHours * i_DailyHoursX", UI.Value<SDTargetValue>("T_SingleEmployeeCost").MathFunction);
+            Assert.Equal("i_WorkHours2 - i_DailyHours", overtime.MathFunction);
             SDEngine.EvaluateAllTargets();
             Assert.Equal(1600, UI.Value<SDTargetValue>("T_SingleEmployeeCost").cV(0), 6);
         }
@@ -197,6 +305,8 @@ namespace LorviTia.Tests
 
             SDInputValue coal = new SDInputValue("Coal", "t", 100, SDMode.up, "");
             Assert.Equal(new[] { 100.0, 150.0, 200.0 }, new[] { coal.cV(0), coal.cV(SDTime.T_max / 2), coal.cV(SDTime.T_max) });
+            SDInputValue wood = new SDInputValue("Wood", "t", 100, SDMode.down, "");
+            Assert.Equal(new[] { 100.0, 50.0, 0.0 }, new[] { wood.cV(0), wood.cV(SDTime.T_max / 2), wood.cV(SDTime.T_max) });
         }
 
         [Fact]

@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using SDCEngine;
 using SDUIElements;
@@ -38,6 +40,19 @@ namespace LorviTia.Tests
 
             Assert.Equal(1, changed);
             Assert.Equal(new[] { 3.0, 3.0, 3.0 }, new[] { row.sdV.cV(0), row.sdV.cV(5), row.sdV.cV(SDTime.T_max) });
+
+            // a decimal comma where the culture writes one
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                UI.Type(row, "1,5");
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(1.5, row.sdV.cV(5));
         }
 
         [Fact]
@@ -97,6 +112,8 @@ namespace LorviTia.Tests
         public void Graph_DrawsActivatedCurvesAxesAndDateLine()
         {
             SDModel model = UI.LoadBakery();
+            UI.Value<SDInputValue>("i_FixedCost").clear(7135);
+            SDEngine.EvaluateAllTargets();
             SDUI_TargetValueList list = new SDUI_TargetValueList(model.sdTargetValues);
             SDUI_GraphPanel graph = new SDUI_GraphPanel { Size = new Size(600, 400) };
             foreach (SDUI_TargetValue row in list.uiTargetValues)
@@ -120,6 +137,8 @@ namespace LorviTia.Tests
             Assert.DoesNotContain(hidden.uiColor.ToArgb(), colors);
             Assert.Contains(Color.Silver.ToArgb(), colors);
             Assert.Contains(Color.FromArgb(255, 168, 164, 172).ToArgb(), colors);
+            // the axis reaches below the Net Profit of -4129.33
+            Assert.Equal(-5000.0, typeof(SDUI_GraphPanel).GetField("yAxisMinValue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(graph));
         }
 
         [Fact]

@@ -267,6 +267,14 @@ namespace SDCEngine
 
         #endregion // Operators
 
+        /// <summary>
+        /// Convert.ChangeType requires V to be convertible from int; for V = double these values
+        /// are 1.0 and 0.0. They stand before the Constants table, whose initializer reads
+        /// them: static fields are initialized in textual order.
+        /// </summary>
+        private static readonly V True = (V)Convert.ChangeType(1, typeof(V));
+        private static readonly V False = (V)Convert.ChangeType(0, typeof(V));
+
         #region constants
 
         /// <summary>
@@ -279,13 +287,6 @@ namespace SDCEngine
         };
 
         #endregion // Constants
-
-        /// <summary>
-        /// Convert.ChangeType requires V to be convertible from int; for V = double these values
-        /// are 1.0 and 0.0.
-        /// </summary>
-        private static readonly V True = (V)Convert.ChangeType(1, typeof(V));
-        private static readonly V False = (V)Convert.ChangeType(0, typeof(V));
 
         #endregion // fields
     }

@@ -358,13 +358,14 @@ namespace SDCEngine {
 		}
 
 		public V parse(IEnumerable<char> i_fct, V x, int t, int t_max) {
-			this.mathFct = i_fct.ToString();
+			this.mathFct = i_fct as string ?? new string(new List<char>(i_fct).ToArray());
 			this.X = x;
 			this.T = t;
 			this.TMax = t_max;
 			// The enumerator is kept in a field so every reader advances the same position;
-			// getOperator may replace it with a clone while parsing.
-			this.fctEnumerator = i_fct.GetEnumerator();
+			// getOperator may replace it with a clone while parsing, which needs the string's
+			// CharEnumerator, so other sequences of chars are read through a string.
+			this.fctEnumerator = this.mathFct.GetEnumerator();
 			// Starting at '\0' means nothing has been read yet; calculateExpression always
 			// advances before it reads.
 			char c = '\0';
@@ -568,9 +569,9 @@ namespace SDCEngine {
 		/// parse time value in the bracket e.g. operator[t]
 		/// </summary>
 		protected virtual int getTimeValue(ref char c) {
-			// Called with c on '['. "[25]" gives step 25, and "[t-2]" with T = 5 gives 3. The
-			// result is not range checked, so "[t-7]" with T = 5 gives -2. The 't' here must be
-			// lowercase, unlike identifier matching.
+			// Called with c on '['. "[25]" gives step 25, "[t]" with T = 5 gives 5, and "[t-2]"
+			// gives 3. The result is not range checked, so "[t-7]" with T = 5 gives -2. The 't'
+			// here must be lowercase, unlike identifier matching.
 			int i_dt = 0;
 			// brac already invoked
 			c = getChar();
@@ -584,6 +585,7 @@ namespace SDCEngine {
 			} else if (c == 't') { // TVariable[t-2], [t]
 				c = getChar();
 				if (c == squareBracket.ket) { // +0
+					i_dt = T;
 					c = getChar();
 				} else if (c == '-') { // t-1
 					c = getChar();

@@ -11,6 +11,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 
 
 namespace SDCEngine
@@ -323,10 +324,10 @@ namespace SDCEngine
         }
 
         /// <summary>
-        /// Finds the first occurrence of keyname that is not directly followed by a letter, or -1
-        /// if there is none or keyname is empty. Example: in "abc+ab" with keyname "ab", the match
-        /// at 0 is followed by 'c', so the search repeats in "c+ab", finds 2 there and returns
-        /// 0+2+2 = 4.
+        /// Finds the first occurrence of keyname as a whole name, i.e. with no identifier character
+        /// (letter, digit or '_') right before or after it, or -1 if there is none or keyname is
+        /// empty. Example: in "abc+ab" with keyname "ab", the match at 0 is followed by 'c', so the
+        /// search repeats in "bc+ab", finds 3 there and returns 0+1+3 = 4.
         /// </summary>
         public int findKeyname(string formula, string keyname)
         {
@@ -335,17 +336,18 @@ namespace SDCEngine
 
             if (first_index >= 0 && l > 0)
             {
-                if (formula.Length > first_index + l)
+                if (formula.Length > first_index + l || first_index > 0)
                 {
-                    // Only the character right after the match is checked; a following letter
-                    // marks the match as part of a longer name, so the search continues in the
-                    // rest of the text.
-                    if (Char.IsLetter(formula[first_index + l]))
+                    // An identifier character right before or after the match marks it as part
+                    // of a longer name, so the search continues one character further on, where
+                    // the text before any later match is still there to check.
+                    if ((formula.Length > first_index + l && isIdentifierChar(formula[first_index + l]))
+                        || (first_index > 0 && isIdentifierChar(formula[first_index - 1])))
                     {
-                        int next_index = findKeyname(formula.Substring(first_index + l), keyname);
+                        int next_index = findKeyname(formula.Substring(first_index + 1), keyname);
                         // Maps the index found in the substring back to the full string by adding
-                        // the skipped length first_index + l.
-                        return next_index >= 0 ? first_index + l + next_index : -1;
+                        // the skipped length first_index + 1.
+                        return next_index >= 0 ? first_index + 1 + next_index : -1;
                     }
                     else
                         return first_index;
@@ -366,12 +368,13 @@ namespace SDCEngine
         {
             if (old_keyname != new_keyname)
             {
-                // Replaces substrings in both texts; the cached expansion is updated in place
-                // instead of being cleared and rebuilt.
-                this.MathFunction = this.MathFunction.Replace(old_keyname, new_keyname);
+                // Replaces whole names only, in both texts; the cached expansion is updated in
+                // place instead of being cleared and rebuilt.
+                string name = @"(?<![\p{L}\p{Nd}_])" + Regex.Escape(old_keyname) + @"(?![\p{L}\p{Nd}_])";
+                this.MathFunction = Regex.Replace(this.MathFunction, name, new_keyname);
                 if (this.isEnhanced)
                 {
-                    this.enhFct = this.enhFct.Replace(old_keyname, new_keyname); ;
+                    this.enhFct = Regex.Replace(this.enhFct, name, new_keyname); ;
                 }
             }
         }

@@ -43,7 +43,7 @@ namespace SDCEngine
                 case SDMode.down:
                     for (int t = 0; t <= SDTime.T_max; t++)
                     {
-                        this._values[t] = i_startvalue * (100 + i_percent * t / SDTime.T_max) / 100;
+                        this._values[t] = i_startvalue * (100 + (i_mode == SDMode.down ? -i_percent : i_percent) * t / SDTime.T_max) / 100;
                     }
                     break;
                 case SDMode.stable:

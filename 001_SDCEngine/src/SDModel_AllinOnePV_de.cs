@@ -39,7 +39,7 @@ namespace SDCEngine
             sdInputValues.Add(new SDInputValue("PV-Anlage, Kaufpreis", 7500.0, "€",
                 "Der Kaufpreis Ihrer Photovoltaik-Anlage, inkl. MwSt, umfassend PV-Paneele, Wechselrichter, Anschluss, Aufbau und weitere Personalkosten, wie im Kaufvertrag angegeben."));
 
-            sdInputValues.Add(new SDInputValue("Installierte Leistung", 5000.0, "kWp",
+            sdInputValues.Add(new SDInputValue("Installierte Leistung", 5000.0, "Wp",
                 "Im Rahmen der PV-Anlagenbewertung ist dies die Installierte Leistung Ihrer PV-Anlage gemäß Herstellerangaben."));
 
             sdInputValues.Add(new SDInputValue("Sonnen-Stunden pro Jahr", 1000.0, "h/year",
@@ -160,7 +160,7 @@ namespace SDCEngine
 				"Der Netto-Profit aus Energiehandel mit Ihrem Netzbetreiber, aufsummiert aus allen vergangenen Jahren. \n" + 
 				"In der Praxis werden Sie hier immer Verluste einfahren, allerdings werden diese wesentlich geringer ausfallen, als wenn Sie gar keine PV-Anlage gebaut hätten."));
 				
-			sdTargetValues.Add(new SDTargetValue("PV Anlage, Gesamtkosten (TCO)", "i_PVAnlageKaufpreis" + " " + " + t * i_WartungskostenProJahr - S_EnergiehandelGesamtProfit", "€", true,
+			sdTargetValues.Add(new SDTargetValue("PV Anlage, Gesamtkosten (TCO)", "i_PVAnlageKaufpreis" + " " + " + t * (i_WartungskostenProJahr + 12 * i_NetzpreisBasistarif) - S_EnergiehandelGesamtProfit", "€", true,
 				"Die tatsächlichen Gesamtkosten (Total Cost of Ownership, TCO) Ihrer PV-Anlage über die Zeit, inklusive aller Verluste aus Netzhandel. \n" +
 				"Nur wenn man diese Kosten mit den Kosten des reinen Netzbezugs ohne PV-Anlage vergleicht, kann man den amortisierten, relativen Gewinn der PV-Anlage überhaupt bestimmen. \n" +
 				"Bedingt durch den Verschleiß bzw. die Verschmutzung der PV-Anlage, wie in der Größe 'Leistungsverlust pro Jahr' in % angegeben, wird der relative Gewinn pro Jahr in der Praxis immer weiter absinken."));

@@ -35,7 +35,7 @@ namespace SDCEngine
             sdTargetValues.Add(new SDStockValue("Gesamt-Umsatz Coffee-Bike", "T_KaffeeUmsatz", "€", false));
             sdTargetValues.Add(new SDStockValue("Gesamt-Einkommen Coffee-Bike", "T_VerfügbaresNettoEinkommen", "€", false));
             sdTargetValues.Add(new SDTargetValue("Gesamt-Amortisierung Coffee-Bike", "S_GesamtEinkommenCoffeeBike - i_CoffeeBikeStartkosten", "€", false));
-            sdTargetValues.Add(new SDTargetValue("Kaffee-Umsatz", "T_UmsatzAmTag * i_Arbeitstage", "€/Monat", true));
+            sdTargetValues.Add(new SDTargetValue("Kaffee-Umsatz", "T_UmsatzAmTag * i_Arbeitstage * i_CoffeeBiker", "€/Monat", true));
 
             sdTargetValues.Add(new SDTargetValue("Kaffeeverkauf Netto-Gewinn", "T_KaffeeUmsatz - T_GesamtkostenKaffeeverkauf", "€/Monat", true));
             sdTargetValues.Add(new SDTargetValue("Verfügbares Netto-Einkommen", "T_KaffeeverkaufNettoGewinn + i_Zusatzeinkommen - i_Fixkosten", "€/Monat", true));
@@ -62,7 +62,7 @@ namespace SDCEngine
             sdTargetValues.Add(new SDTargetValue("Coffee - Reingewinn, inkl. MwSt", "i_CoffeeVerkaufspreis - T_CoffeeProduktkostenInklMwSt", "€/Stk", false));
             sdTargetValues.Add(new SDTargetValue("Coffee - Produktkosten inkl. MwSt", "T_CoffeeProduktkosten + T_CoffeeMwSt", "€", false));
 
-            sdTargetValues.Add(new SDTargetValue("Produktkosten am Tag, inkl. MwSt", "T_CoffeeProduktkosten * i_CoffeeVerkaufProStunde * i_Arbeitsstunden", "€/Tag", false));
+            sdTargetValues.Add(new SDTargetValue("Produktkosten am Tag", "T_CoffeeProduktkosten * i_CoffeeVerkaufProStunde * i_Arbeitsstunden", "€/Tag", false));
             sdTargetValues.Add(new SDTargetValue("Coffee - Produktkosten", "i_CoffeeKaffeebohnen + i_CoffeeMilchZucker + i_CoffeeBecher + i_CoffeeFranchiseBeitrag + i_CoffeeMarketingBeitrag", "€", false));
             sdTargetValues.Add(new SDTargetValue("Coffee - MwSt.", "i_CoffeeVerkaufspreis * i_MwSt/100", "€/Stk", false));
 

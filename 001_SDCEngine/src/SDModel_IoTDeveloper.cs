@@ -188,7 +188,7 @@ namespace SDCEngine {
                "Your Net Profit: the money in your pocket at the end of the month. This is Net Income minus Total Cost."
                 ));
 
-            sdTargetValues.Add(new SDTargetValue("Total Cost", "T_TotalEmployeeCost + T_IoTDeviceProductionCost + T_PromoItemGiveawayCost + i_FixedCost", "€/month", true,
+            sdTargetValues.Add(new SDTargetValue("Total Cost", "T_TotalEmployeeCost + T_IoTDeviceProductionCost + T_PromoItemGiveawayCost + i_FixedCost + T_AdwordClicksPerDay*30 * i_MarketingKeywordBudget", "€/month", true,
                "Your Total Cost: for an IoT Device developer, we assume there is a production cost: you can not distribute a reasonable number of products for free, only promo items. \n" +
                "That's the fundament of the Sharing Economy: if your distribution costs are (almost) zero, you can distribute at ridiculously low prices, as long as you reach enough people."
                 ));
@@ -276,7 +276,7 @@ namespace SDCEngine {
                             "As long as you have Employees, this will include production time"
                  ));
 
-            sdTargetValues.Add(new SDTargetValue("Daily IoT Devices sold", "ifzero( i_IoTDevicesSoldPerDay, T_DailyWebsiteVisitors * i_WebsiteToDeviceSalesConv/100 + i_ThirdPartyWebStoreSales/30, i_IoTDevicesSoldPerDay)", "per day", false,
+            sdTargetValues.Add(new SDTargetValue("Daily IoT Devices sold", "ifzero( i_IoTDevicesSoldPerDay, T_DailyWebsiteVisitors * i_WebsiteToPromoItemConv/100 * i_WebsiteToDeviceSalesConv/100 + i_ThirdPartyWebStoreSales/30, i_IoTDevicesSoldPerDay)", "per day", false,
                             "The number of average Daily IoT Device Sales. You started one year ago and numbers are still frustrating? - Don't worry, that's just normal. \n" +
                             "Imagine you opened a Shoe Store, or bought a car work as Taxi Driver! Employees, Bank Credit, and Product Cost would really eat you up, by now. \n" +
                             "Always remember you're the lucky one, here. You keep growin' slowly. It's most important to get revenue by any product now, no matter how few they are. We'll ramp up production, soon."

@@ -159,7 +159,7 @@ namespace SDCEngine {
                 "Your Total Monthly Costs for Ingredients, Material, and Energy."
                 ));
 
-            sdTargetValues.Add(new SDTargetValue("Total Material Cost", "T_SingleItemMaterialAndEnergyCost * i_ProductDailyProduction * i_WorkDays", "€/month", false,
+            sdTargetValues.Add(new SDTargetValue("Total Material Cost", "(T_SingleItemMaterialAndEnergyCost - i_ProductEnergyCost) * i_ProductDailyProduction * i_WorkDays", "€/month", false,
                 "Your Total Monthly Costs for Ingredients and Material. We make no difference between these two, so if you got both, add them together."
                 ));
 
@@ -177,7 +177,7 @@ namespace SDCEngine {
                 "Selling your products for double (2x) Production Cost should be a good starter for balanced, sustainable company development in most cases."
                 ));
 
-            sdTargetValues.Add(new SDTargetValue("Daily Employee Production Time", "i_ProductProductionTime/60 * i_ProductDailyProduction / i_Employees", "h/day", false,
+            sdTargetValues.Add(new SDTargetValue("Daily Employee Production Time", "ifzero( i_Employees, 0, i_ProductProductionTime/60 * i_ProductDailyProduction / i_Employees )", "h/day", false,
                 "Your average Daily Production Time per Employee. Consider that there's extra tasks in every company, so your Employees can't produce full-time.\n" +
                 " We'd recommend to rather discuss this with your Employees. Show them how their Salary depends on their Productive Time, and they'll find ways to optimize it."
                    ));
@@ -203,7 +203,7 @@ namespace SDCEngine {
                 " As well, you may enter yourself as an employee. This way, production cost will include production time, and you'll get a Salary as well as a remaining Net Income (for savings) at the end of the month."
                 ));
 
-            sdTargetValues.Add(new SDTargetValue("Single Item, Material and Energy Cost", "i_ProductMaterialACost + i_ProductMaterialBCost + i_ProductMaterialCCost + i_ProductMaterialDCost + i_ProductMaterialECost + i_ProductMaterialFCost + i_ProductMaterialGCost + i_ProductMaterialHCost + i_ProductMaterialICost + i_ProductMaterialZCost", "€", false,
+            sdTargetValues.Add(new SDTargetValue("Single Item, Material and Energy Cost", "i_ProductMaterialACost + i_ProductMaterialBCost + i_ProductMaterialCCost + i_ProductMaterialDCost + i_ProductMaterialECost + i_ProductMaterialFCost + i_ProductMaterialGCost + i_ProductMaterialHCost + i_ProductMaterialICost + i_ProductMaterialZCost + i_ProductEnergyCost", "€", false,
                 "The internal cost of all materials needed to produce a single Product item, altogether."
                      ));
 

@@ -264,7 +264,7 @@ namespace SDCEngine
 
 			sdTargetValues.Add(new SDTargetValue(
 				"Gross Revenue",
-				"T_DailyRevenue * i_WorkDays + i_FixedIncome",
+				"T_DailyRevenue * i_WorkDays",
 				"€/month",
 				true,
 				"Your Gross Monthly Revenue, resulting from the Sum of all your Product Sales, before Tax."));
@@ -344,8 +344,8 @@ namespace SDCEngine
 
 			sdTargetValues.Add(new SDTargetValue(
 				"Daily Employee Production Time",
-				"(i_ProductAAAWorkTime * i_ProductAAADailyProd + i_ProductBBBWorkTime * i_ProductBBBDailyProd + i_ProductCCCWorkTime * i_ProductCCCDailyProd + i_ProductDDDWorkTime * i_ProductDDDDailyProd + i_ProductEEEWorkTime * i_ProductEEEDailyProd" +
-					") / i_Employees",
+				"ifzero( i_Employees, 0, (i_ProductAAAWorkTime * i_ProductAAADailyProd + i_ProductBBBWorkTime * i_ProductBBBDailyProd + i_ProductCCCWorkTime * i_ProductCCCDailyProd + i_ProductDDDWorkTime * i_ProductDDDDailyProd + i_ProductEEEWorkTime * i_ProductEEEDailyProd" +
+					") / i_Employees )",
 				"h/day",
 				false,
 				"Your average Daily Production Time per Employee. Consider that there's extra tasks in every company, so your Employees can't produce full-time.\n " +

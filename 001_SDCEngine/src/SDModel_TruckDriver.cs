@@ -28,7 +28,7 @@ namespace SDCEngine
 			sdInputValues.Add(new SDInputValue("Work Time, Painting", "h", 20.0, false, ""));
 			sdInputValues.Add(new SDInputValue("Work Time, Inventory", "h", 50.0, false, ""));
 
-			sdInputValues.Add(new SDInputValue("Work Time, Helpers", "$/h", 50.0, false, ""));
+			sdInputValues.Add(new SDInputValue("Work Time, Helpers", "h", 50.0, false, ""));
 			sdInputValues.Add(new SDInputValue("Payment, Helpers", "$/h", 10.0, false, ""));
 
 			sdInputValues.Add(new SDInputValue("Truck, Tank Volume", "l", 200.0, false, ""));
@@ -38,13 +38,13 @@ namespace SDCEngine
 
 			sdInputValues.Add(new SDInputValue("Diesel, Price", "$/l", 1.25, false, ""));
 
-			sdTargetValues.Add(new SDTargetValue("Profit, House Sales", "i_ProfitSellYourHouse + i_ProfitGarageSales", "€", false, ""));
-			sdTargetValues.Add(new SDTargetValue("Net Profit", "T_ProfitHouseSales - T_TotalCostTruckAndRenovation", "€", true, ""));
+			sdTargetValues.Add(new SDTargetValue("Profit, House Sales", "i_ProfitSellYourHouse + i_ProfitGarageSales", "$", false, ""));
+			sdTargetValues.Add(new SDTargetValue("Net Profit", "T_ProfitHouseSales - T_TotalCostTruckAndRenovation", "$", true, ""));
 
 			sdTargetValues.Add(new SDTargetValue("Diesel Volume from Profit", "T_NetProfit / i_DieselPrice", "l", true, ""));
 
-			sdTargetValues.Add(new SDTargetValue("Total Cost, Helpers", "i_WorkTimeHelpers * i_PaymentHelpers", "€", false, ""));
-			sdTargetValues.Add(new SDTargetValue("Total Cost, Truck and Renovation", "i_CostTruck + i_CostMaterials + i_CostPaint + T_TotalCostHelpers", "€", true, ""));
+			sdTargetValues.Add(new SDTargetValue("Total Cost, Helpers", "i_WorkTimeHelpers * i_PaymentHelpers", "$", false, ""));
+			sdTargetValues.Add(new SDTargetValue("Total Cost, Truck and Renovation", "i_CostTruck + i_CostMaterials + i_CostPaint + T_TotalCostHelpers", "$", true, ""));
 			sdTargetValues.Add(new SDTargetValue("Total Work Time, Truck Renovation", "i_WorkTimeTruckRepair + i_WorkTimeWindows + i_WorkTimePainting + i_WorkTimeInventory + i_WorkTimeHelpers", "h", false, ""));
 
 			sdTargetValues.Add(new SDTargetValue("Total Truck fill-ups", "T_DieselVolumeFromProfit / i_TruckTankVolume", "Nr", false, ""));

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 using System.Linq;
 using System.Collections.Generic;
@@ -454,7 +455,7 @@ namespace SDCEngine {
         /// Returns true if the string is a valid key, i.e., begins with i_, T_ or S_.
         /// </summary>
         public static bool isKeyname(string word) {
-            return (word.Length > 2 && word.StartsWith("i_") || word.StartsWith("T_") || word.StartsWith("S_"));
+            return (word.Length > 2 && (word.StartsWith("i_") || word.StartsWith("T_") || word.StartsWith("S_")));
         }
 
         public String getCamelCaseTitle() {
@@ -486,8 +487,8 @@ namespace SDCEngine {
         public static String getSubscriptString(int i_index) {
             String[] subscript = { "", "₁", "₂", "₃", "₄", "₅", "₆", "₇", "₈", "₉" };
             String r1000 = subscript[(i_index / 1000)        ];
-            String r100  = subscript[(i_index % 1000 /   100)];
-            String r10   = subscript[(i_index % 100  /    10)];
+            String r100  = (i_index >= 1000 && i_index % 1000 / 100 == 0) ? "₀" : subscript[(i_index % 1000 /   100)];
+            String r10   = (i_index >= 100  && i_index % 100  /  10 == 0) ? "₀" : subscript[(i_index % 100  /    10)];
             String r0    = (((i_index % 10) == 0) ? "₀" : subscript[(i_index % 10)]);
             return r1000 + r100 + r10 + r0;
         }
@@ -501,7 +502,7 @@ namespace SDCEngine {
                 this.comment = "";
                 return;
             }
-            this.comment = i_comment.Replace("\n", Environment.NewLine).Replace("\\n", Environment.NewLine) + Environment.NewLine;
+            this.comment = i_comment.Replace("\r\n", "\n").Replace("\n", Environment.NewLine).Replace("\\n", Environment.NewLine) + Environment.NewLine;
         }
 
         public virtual void recreateValueArray(int t_max) {
@@ -523,7 +524,8 @@ namespace SDCEngine {
         /// <summary>
         /// Convert a string to an SD double value.
         /// If the string can not be converted, return NoVal.
-        /// Any Comma in the string is replaced with Dot before conversion.
+        /// Any Comma in the string is replaced with Dot before conversion, and the Dot is read as
+        /// the decimal point whatever the current culture.
         /// </summary>
         public static double str2v(String v_str) {
             double r = NoVal;
@@ -533,7 +535,7 @@ namespace SDCEngine {
             // comma is used instead of dot
             v_str = v_str.Replace(Comma, Dot);
 
-            if (double.TryParse(v_str, out r)) {
+            if (double.TryParse(v_str, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out r)) {
                 return r;
             } else {
                 return NoVal;

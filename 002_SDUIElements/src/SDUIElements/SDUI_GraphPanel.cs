@@ -147,6 +147,8 @@ namespace SDUIElements
             }
             innerPanel.BackColor = bgcolor;
             innerPanel.ForeColor = fgcolor;
+            stdPen.Dispose();
+            stdBrush.Dispose();
             if (dark_ui_theme) {
                 picBoxHelp.Image = Properties.Resources.help_64x64;
                 stdDotColor = stdWhite;
@@ -292,11 +294,12 @@ namespace SDUIElements
 
             int exp10_yvalue = (int)Math.Floor(Math.Log10(Math.Abs(yvalue)));
             double yStepSize = Math.Pow(10, exp10_yvalue - 1);
-            double yInSteps = Math.Round(Math.Abs(yvalue) / yStepSize);
+            double yInSteps = Math.Abs(yvalue) / yStepSize;
 
             double t_max;
             double roundTo10_times = 0.00;
-            if (upwards) {
+            // rounding a negative value upwards makes its absolute value smaller, and downwards larger
+            if (upwards == (yvalue > 0)) {
                 for (int i = 0; i < NiceMaxima.Length; i++) {
                     t_max = NiceMaxima[i];
                     if (SDValue.geq(t_max, yInSteps)) {
@@ -363,6 +366,7 @@ namespace SDUIElements
             Pen sdvpen = new Pen(uiv.uiColor, 2.25f);
             sdvpen.DashStyle = uiv.sdV.isInputValue ? DashStyle.Dash : uiv.sdV.isTargetKind ? DashStyle.Solid : DashStyle.DashDot;
             drawCurve(g, uiv, sdvpen);
+            sdvpen.Dispose();
         }
 
         protected virtual void drawCurve(Graphics g, SDUI_Value uiv, Pen sdvpen) {
@@ -542,6 +546,7 @@ namespace SDUIElements
             format.LineAlignment = StringAlignment.Near;
 
             g.DrawString(text, stdFont, stdBrush, x_pos, y_pos, format);
+            format.Dispose();
         }
 
         protected virtual void drawTDateLine(Graphics g) {
@@ -552,6 +557,7 @@ namespace SDUIElements
                 PointF pt0 = new PointF(gpix_x0 + SDTime.T * gpix_xWidth / SDTime.T_max, gpix_Top - 6);
                 PointF pt1 = new PointF(gpix_x0 + SDTime.T * gpix_xWidth / SDTime.T_max, gpix_Bottom);
                 g.DrawLine(datepen, pt1, pt0);
+                datepen.Dispose();
                 drawText(g, SDTime.getDateString(SDTime.T), pt0.X - 12, pt0.Y - 12);
             }
         }
@@ -562,6 +568,8 @@ namespace SDUIElements
             g.FillEllipse(redBrush, rectangle);
             Pen p = new Pen(Color.FromArgb(224, 172, 172, 172));
             g.DrawEllipse(p, rectangle);
+            redBrush.Dispose();
+            p.Dispose();
         }
 
         // show help for result graph panel
@@ -577,9 +585,10 @@ namespace SDUIElements
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (components != null))
+            if (disposing)
             {
-                components.Dispose();
+                if (components != null)
+                    components.Dispose();
                 stdFont.Dispose();
                 stdBrush.Dispose();
                 stdPen.Dispose();
