@@ -36,9 +36,9 @@ namespace SDCEngine
             // Installs the condition tables: no named functions, the comparison and logical
             // operators, and the true/false constants; maxOpPriority 4 equals the highest priority
             // in the operator table.
-            j = Functions;
-            k = Operators;
-            l = Constants;
+            functions = Functions;
+            operators = Operators;
+            constants = Constants;
             maxOpPriority = 4;
             // The inner parser is created once per evaluator and reused to read every operand.
             parser = new Parser();

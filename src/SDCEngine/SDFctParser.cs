@@ -91,19 +91,19 @@ namespace SDCEngine {
 		/// <summary>
 		/// sequence/order of functions is irrelevant
 		/// </summary>
-		protected IEnumerable<Function> j = null;
+		protected IEnumerable<Function> functions = null;
 
 		/// <summary>
 		/// sequence/order of operators defines the weight of the operators
 		///		earlier operators have higher priority
 		///		use priority as additional criterion to resolve problems (e.g. 1-1+1)
 		/// </summary>
-		protected IEnumerable<Operator> k = null;
+		protected IEnumerable<Operator> operators = null;
 
 		/// <summary>
-		/// sequence/order of functions is irrelevant
+		/// sequence/order of constants is irrelevant
 		/// </summary>
-		protected IEnumerable<Constant> l = null;
+		protected IEnumerable<Constant> constants = null;
 
 		/// <summary>
 		/// separator of the function parameters
@@ -292,9 +292,9 @@ namespace SDCEngine {
 		public virtual string getInfo() {
 			StringBuilder sb = new StringBuilder();
 			// Each section lists the names separated by spaces, in table order.
-			sb.AppendLine(getInfo("Functions", j, delegate(Function f) { return f.fctName; }));
-			sb.AppendLine(getInfo("Operators", k, delegate(Operator op) { return op.sOp; }));
-			sb.AppendLine(getInfo("Constants", l, delegate(Constant ct) { return ct.cName; }));
+			sb.AppendLine(getInfo("Functions", functions, delegate(Function f) { return f.fctName; }));
+			sb.AppendLine(getInfo("Operators", operators, delegate(Operator op) { return op.sOp; }));
+			sb.AppendLine(getInfo("Constants", constants, delegate(Constant ct) { return ct.cName; }));
 			sb.Append(getVariablesInfo("Variables"));
 			return sb.ToString();
 		}
@@ -310,8 +310,8 @@ namespace SDCEngine {
 		/// <summary>
 		/// returns information string
 		/// </summary>
-		/// <typeparam name="TList">the underlying list elements of j, k, l</typeparam>
-		/// <param name="list">j, k, l</param>
+		/// <typeparam name="TList">the underlying list elements of functions, operators, constants</typeparam>
+		/// <param name="list">functions, operators, constants</param>
 		/// <param name="info">the function to describe TList objects</param>
 		/// <returns>an info string</returns>
 		protected virtual string getInfo<TList>(string sName, IEnumerable<TList> list, InfoHandler<TList> info) {
@@ -405,9 +405,9 @@ namespace SDCEngine {
 		protected virtual void init(SDFctParser<V> parser) {
 			// The tables are shared by reference with the source parser; the parameter separator,
 			// the square brackets and the per-parse values X, T and TMax are not copied.
-			this.j = parser.j;
-			this.k = parser.k;
-			this.l = parser.l;
+			this.functions = parser.functions;
+			this.operators = parser.operators;
+			this.constants = parser.constants;
 			this.ignoreCase = parser.ignoreCase;
 			this.fctBracket = parser.fctBracket;
 			this.maxOpPriority = parser.maxOpPriority;
@@ -625,7 +625,7 @@ namespace SDCEngine {
 		/// compares argument string to any existing function names
 		/// </summary>
 		protected virtual Function isFunction(string fctstr) {
-			foreach (Function f in this.j) {
+			foreach (Function f in this.functions) {
 				if (isEqualString(fctstr, f.fctName)) {
 					return f;
 				}
@@ -641,7 +641,7 @@ namespace SDCEngine {
 		/// <param name="op_pri">if zero, don't allow/support priority</param>
 		/// <returns></returns>
 		protected virtual Operator isOperator(string sOp, OpType op_type, sbyte op_pri) {
-			foreach (Operator op in this.k) {
+			foreach (Operator op in this.operators) {
 				// Binary lookups pass the current calculate level, so binary '+' is found only at
 				// level 1. Unary and binary '+' share a symbol and are told apart by op_type; the
 				// first matching entry wins.
@@ -656,7 +656,7 @@ namespace SDCEngine {
 		/// compares argument string to any existing constants
 		/// </summary>
 		protected virtual Constant isConstant(string conststr) {
-			foreach (Constant c in this.l) {
+			foreach (Constant c in this.constants) {
 				if (isEqualString(conststr, c.cName)) {
 					return c;
 				}

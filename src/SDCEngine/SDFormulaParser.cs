@@ -31,11 +31,11 @@ namespace SDCEngine {
 			this.mathFct = math_fct;
 
 			// define known functions:
-			j = Functions;
+			functions = Functions;
 			// The static arrays are assigned by reference, so every instance shares them. The
 			// maxOpPriority of 3 set below matches the highest binary priority in Operators.
-			k = Operators;
-			l = Constants;
+			operators = Operators;
+			constants = Constants;
 
 			// set arithmetic order of operators: (to rebuild as 3-level 'priority'-step calculation)
 			this.maxOpPriority = 3; // 2 ... 4 group brackets levels + given priority
