@@ -64,7 +64,6 @@ namespace SDCEngine
         public static SDModel loadModelFromFile(string filepath)
         {
             string filename = Path.GetFileName(filepath);
-            string file_ext = Path.GetExtension(filepath);
 
             SDModel newModel = new SDModel(filename);
 
@@ -113,7 +112,6 @@ namespace SDCEngine
             foreach (XElement tv_xml in tv_xmls)
             {
                 string tv_title = tv_xml.Attribute("name")?.Value.Trim();
-                string tv_activated_xml = tv_xml.Attribute("activated")?.Value;
                 bool tv_activated = tv_xml.Attribute("activated")?.Value.ToLower() == "true";
                 string tv_equation = tv_xml.Element(ns + "eqn")?.Value.Trim();
                 string tv_unit = tv_xml.Element(ns + "units")?.Value.Trim();

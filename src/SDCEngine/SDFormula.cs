@@ -126,7 +126,6 @@ namespace SDCEngine
             this.enhFct = other.enhFct;
 
             this.sdTarget = other.sdTarget;
-            ;
         }
 
 
@@ -146,7 +145,7 @@ namespace SDCEngine
 
         public double SDEvaluateInputValueAt(double x, int t)
         {
-            double retVal = SDValue.NoVal; ;
+            double retVal = SDValue.NoVal;
             try
             {
                 // Parses the unexpanded text, passing x, the time index and SDTime.T_max to the
@@ -374,7 +373,7 @@ namespace SDCEngine
                 this.MathFunction = Regex.Replace(this.MathFunction, name, new_keyname);
                 if (this.isEnhanced)
                 {
-                    this.enhFct = Regex.Replace(this.enhFct, name, new_keyname); ;
+                    this.enhFct = Regex.Replace(this.enhFct, name, new_keyname);
                 }
             }
         }
