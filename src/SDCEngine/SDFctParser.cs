@@ -831,7 +831,7 @@ namespace SDCEngine {
 			// 2 = 12. There is no range check, so overlong digit runs overflow int.
 			int num = 0;
 			while (Char.IsDigit(c)) {
-				num = 10 * num + (int)(c - '0');
+				num = 10 * num + (c - '0');
 				c = getNextChar();
 			}
 			return num;

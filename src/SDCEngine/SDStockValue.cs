@@ -13,14 +13,14 @@ using System.Text;
 namespace SDCEngine
 {
     /// <summary>
-    /// (0002-2012)  The "SDStockValue" class expands the "SDTargetValue" class.
+    /// The "SDStockValue" class expands the "SDTargetValue" class.
     /// It contains the values of a stock computed by an integration of its flow values.
     /// </summary>
     public class SDStockValue : SDTargetValue
     {
         /// <summary>
-        /// (0023-2012) Array of integrated values  0..SDTime.T_max
-        /// (0026-2013) Access by SDTime.T only.
+        /// Array of integrated values  0..SDTime.T_max
+        /// Access by SDTime.T only.
         /// </summary>
         protected double[] _integralvalues;
 
@@ -133,7 +133,7 @@ namespace SDCEngine
         }
 
         /// <summary>
-        /// (0222-2013) Copy/init for UnitTest.
+        /// Copy/init for UnitTest.
         /// </summary>
         /// <param name="other">The valid object to be copied.</param>
         public void init(SDStockValue other)
@@ -154,12 +154,12 @@ namespace SDCEngine
         {
             base.recreateValueArray(t_max);
 
-            // oldT_max holds the old array length, which is the old T_max + 1. An equal length
+            // oldLength is the old T_max + 1. An equal length
             // means there is nothing to resize.
             double[] oldArray = _integralvalues;
-            int oldT_max = _integralvalues.Length;
+            int oldLength = _integralvalues.Length;
 
-            if (t_max + 1 == oldT_max)
+            if (t_max + 1 == oldLength)
                 return;
 
             // Growing keeps the old entries and repeats the last old integral into the new steps.
@@ -168,10 +168,10 @@ namespace SDCEngine
             _integralvalues = new double[t_max + 1];
             for (int t = 0; t <= t_max; t++)
             {
-                if (t < oldT_max)
+                if (t < oldLength)
                     _integralvalues[t] = oldArray[t];
                 else
-                    _integralvalues[t] = oldArray[oldT_max - 1];
+                    _integralvalues[t] = oldArray[oldLength - 1];
             }
         }
 
@@ -225,7 +225,7 @@ namespace SDCEngine
         }
 
         /// <summary>
-        /// (0002-2012)  New helpfull tips display only on target values (computed values and without user `initialStockCalculation`)
+        /// New helpfull tips display only on target values (computed values and without user `initialStockCalculation`)
         /// Overwrite the target value tool tip.
         /// </summary>
         /// <returns>Tooltip text.</returns>

@@ -14,14 +14,14 @@ using System.Text;
 namespace SDCEngine
 {
     /// <summary>
-    /// (0002-2012)  The "SDTargetValue" class expands the "SDInputValue" class which is an inherited "SDValue" description.
+    /// The "SDTargetValue" class expands the "SDInputValue" class which is an inherited "SDValue" description.
     /// It contains all model element descriptions, which will be evaluated/calculated during the SD-Simulation.
     /// It's the basic class of formula "SDFlowValues", "SDConstantValues" and can be used alone as "SDAuxiliaryValues".
     /// </summary>
     public class SDTargetValue : SDValue
     {
         /// <summary>
-        /// (0223-2012)  SDTargetValues depend on functions or formulas that compute the values for any time.
+        /// SDTargetValues depend on functions or formulas that compute the values for any time.
         /// </summary>
         public SDFormula sdFormula;
 
@@ -111,7 +111,7 @@ namespace SDCEngine
         }
 
         /// <summary>
-        /// (0226-2013) New init for UnitTest.
+        /// New init for UnitTest.
         /// </summary>
         public override void init()
         {
@@ -121,7 +121,7 @@ namespace SDCEngine
         }
 
         /// <summary>
-        /// (0226-2013) Copies all field values from the "other" SDValue.
+        /// Copies all field values from the "other" SDValue.
         /// </summary>
         /// <param name="other">Valid SDValue to be copied.</param>
         public override void init(SDValue other)
@@ -182,7 +182,7 @@ namespace SDCEngine
             {
                 // A depth of 100 or more throws, and SDEvaluateTarget turns the exception into
                 // errormsg.
-                if (SDFormula.recursionDepth < 100) // check for infinite loops in equation system.
+                if (SDFormula.recursionDepth < SDFormula.recursionLimit) // check for infinite loops in equation system.
                 {
                     for (int t = 0; t <= SDTime.T_max; t++)
                     {
@@ -200,7 +200,7 @@ namespace SDCEngine
         }
 
         /// <summary>
-        /// (0002-2012)  New helpfull tips display only on target values (computed values and without user `initialTargetValue`)
+        /// New helpfull tips display only on target values (computed values and without user `initialTargetValue`)
         /// </summary>
         /// <returns>Tooltip text.</returns>
         public override string getToolTipText()
@@ -284,7 +284,7 @@ namespace SDCEngine
         }
         
         /// <summary>
-        /// (0065-2012) Get keyname and timeindex in format "keyname[t-1]".
+        /// Get keyname and timeindex in format "keyname[t-1]".
         /// </summary>
         /// <param name="fct_str">The function string with keyname and timeindex.</param>
         /// <param name="key_name">The keyname string to search for.</param>
@@ -312,7 +312,7 @@ namespace SDCEngine
         }
 
         /// <summary>
-        /// (0064-2012) Recalculate the value of the time. Values may not exist, because call is only in recursion.
+        /// Recalculate the value of the time. Values may not exist, because call is only in recursion.
         /// "[t]", "[" -> "[ T]", "[t-" -> "[ T - "
         /// </summary>
         /// <param name="keyn">The string including keyname and timestring e.g. "keyname[t-2]"</param>
