@@ -6,9 +6,9 @@ namespace SDUIElements
     internal static class Constants
     {
         internal const string TXT_PROMPT_TIME_T = "t = [";
-        internal const string PERIOD = " ";
+        internal const string SPACE = " ";
         internal const string RIGHT_BRACKET = "]";
-        internal const string TIME_SPAN = "v = ";
+        internal const string TXT_PROMPT_DATE_V = "v = ";
         internal const string TEXT_VIA = "to ";
     }
 }

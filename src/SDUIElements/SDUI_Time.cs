@@ -20,8 +20,8 @@ namespace SDUIElements
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Label lbl_t;
         private System.Windows.Forms.Label lbl_v;
-        private System.Windows.Forms.Label lbl_nu0;
-        private System.Windows.Forms.Label lbl_nue;
+        private System.Windows.Forms.Label lbl_start;
+        private System.Windows.Forms.Label lbl_end;
 
 
         public SDUI_Time()
@@ -38,7 +38,7 @@ namespace SDUIElements
             t_slider.Maximum = Math.Max(1,SDTime.T_max);          
             t_slider.Width = this.Width - 16;
 
-            lbl_nue.Location = new Point(this.Width - 24 - lbl_nue.Width, lbl_nue.Top);
+            lbl_end.Location = new Point(this.Width - 24 - lbl_end.Width, lbl_end.Top);
             
 
             showCurrentDateTime();
@@ -53,25 +53,25 @@ namespace SDUIElements
         public void showCurrentDateTime()
         {
             t_slider.Value = SDTime.T;
-            lbl_t.Text = Constants.TXT_PROMPT_TIME_T + (SDTime.T < 10 ? Constants.PERIOD : string.Empty) + SDTime.T + Constants.PERIOD + SDTime.T_unit.ToString() + Constants.RIGHT_BRACKET;
-            lbl_v.Text = Constants.TIME_SPAN + SDTime.getDateString(SDTime.T);
-            lbl_nu0.Text = SDTime.getDateString(0);
-            lbl_nue.Text = (SDTime.T_unit == SDTimeUnit.years) ? SDTime.getDateString(SDTime.T_max) : (Constants.TEXT_VIA + SDTime.getDateString(SDTime.T_max));
+            lbl_t.Text = Constants.TXT_PROMPT_TIME_T + (SDTime.T < 10 ? Constants.SPACE : string.Empty) + SDTime.T + Constants.SPACE + SDTime.T_unit.ToString() + Constants.RIGHT_BRACKET;
+            lbl_v.Text = Constants.TXT_PROMPT_DATE_V + SDTime.getDateString(SDTime.T);
+            lbl_start.Text = SDTime.getDateString(0);
+            lbl_end.Text = (SDTime.T_unit == SDTimeUnit.years) ? SDTime.getDateString(SDTime.T_max) : (Constants.TEXT_VIA + SDTime.getDateString(SDTime.T_max));
         }
 
         #region Event handling
-        private void t_slider_Scroll(object c, EventArgs d)
+        private void t_slider_Scroll(object sender, EventArgs e)
         {
-            t_slider_ValueChanged(c, d);
+            t_slider_ValueChanged(sender, e);
         }
 
-        private void t_slider_ValueChanged(object c, EventArgs d)
+        private void t_slider_ValueChanged(object sender, EventArgs e)
         {
             setUITime(t_slider.Value);
 
             //raise event
             if (UIV_TimeUpdated != null)
-                UIV_TimeUpdated(this, d);
+                UIV_TimeUpdated(this, e);
         }
         #endregion 
 
@@ -94,8 +94,8 @@ namespace SDUIElements
             this.lbl_t = new System.Windows.Forms.Label();
             this.lbl_v = new System.Windows.Forms.Label();
             this.t_slider = new System.Windows.Forms.TrackBar();
-            this.lbl_nu0 = new System.Windows.Forms.Label();
-            this.lbl_nue = new System.Windows.Forms.Label();
+            this.lbl_start = new System.Windows.Forms.Label();
+            this.lbl_end = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.t_slider)).BeginInit();
             this.SuspendLayout();
             // 
@@ -137,32 +137,32 @@ namespace SDUIElements
             this.t_slider.Scroll += new System.EventHandler(this.t_slider_Scroll);
             this.t_slider.ValueChanged += new System.EventHandler(this.t_slider_ValueChanged);
             // 
-            // lbl_nu0
+            // lbl_start
             // 
-            this.lbl_nu0.AutoSize = true;
-            this.lbl_nu0.Location = new System.Drawing.Point(6, 40);
-            this.lbl_nu0.Name = "lbl_nu0";
-            this.lbl_nu0.Size = new System.Drawing.Size(31, 13);
-            this.lbl_nu0.TabIndex = 89;
-            this.lbl_nu0.Text = "nu0";
+            this.lbl_start.AutoSize = true;
+            this.lbl_start.Location = new System.Drawing.Point(6, 40);
+            this.lbl_start.Name = "lbl_start";
+            this.lbl_start.Size = new System.Drawing.Size(31, 13);
+            this.lbl_start.TabIndex = 89;
+            this.lbl_start.Text = "nu0";
             // 
-            // lbl_nue
+            // lbl_end
             // 
-            this.lbl_nue.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.lbl_nue.AutoSize = true;
-            this.lbl_nue.Location = new System.Drawing.Point(641, 40);
-            this.lbl_nue.Name = "lbl_nue";
-            this.lbl_nue.Size = new System.Drawing.Size(31, 13);
-            this.lbl_nue.TabIndex = 90;
-            this.lbl_nue.Text = "nue";
+            this.lbl_end.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.lbl_end.AutoSize = true;
+            this.lbl_end.Location = new System.Drawing.Point(641, 40);
+            this.lbl_end.Name = "lbl_end";
+            this.lbl_end.Size = new System.Drawing.Size(31, 13);
+            this.lbl_end.TabIndex = 90;
+            this.lbl_end.Text = "nue";
             // 
             // SDUI_Time
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(12)))), ((int)(((byte)(36)))));
-            this.Controls.Add(this.lbl_nue);
-            this.Controls.Add(this.lbl_nu0);
+            this.Controls.Add(this.lbl_end);
+            this.Controls.Add(this.lbl_start);
             this.Controls.Add(this.lbl_v);
             this.Controls.Add(this.lbl_t);
             this.Controls.Add(this.t_slider);
