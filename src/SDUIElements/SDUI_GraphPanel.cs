@@ -296,29 +296,28 @@ namespace SDUIElements
             double yStepSize = Math.Pow(10, exp10_yvalue - 1);
             double yInSteps = Math.Abs(yvalue) / yStepSize;
 
-            double t_max;
+            double niceMax;
             double roundTo10_times = 0.00;
             // rounding a negative value upwards makes its absolute value smaller, and downwards larger
             if (upwards == (yvalue > 0)) {
                 for (int i = 0; i < NiceMaxima.Length; i++) {
-                    t_max = NiceMaxima[i];
-                    if (SDValue.geq(t_max, yInSteps)) {
-                        roundTo10_times = t_max;
+                    niceMax = NiceMaxima[i];
+                    if (SDValue.geq(niceMax, yInSteps)) {
+                        roundTo10_times = niceMax;
                         break;
                     }
                 }
             }
             else {
                 for (int i = NiceMaxima.Length - 1; i >= 0; i--) {
-                    t_max = NiceMaxima[i];
-                    if (SDValue.leq(t_max, yInSteps)) {
-                        roundTo10_times = t_max;
+                    niceMax = NiceMaxima[i];
+                    if (SDValue.leq(niceMax, yInSteps)) {
+                        roundTo10_times = niceMax;
                         break;
                     }
                 }
             }
-            double returnVal = Math.Sign(yvalue) * roundTo10_times * yStepSize;
-            return returnVal;
+            return Math.Sign(yvalue) * roundTo10_times * yStepSize;
         }
 
         protected virtual void showInfoSymbols() {
@@ -352,7 +351,7 @@ namespace SDUIElements
             if (SDValue.isValue(cv))
             { 
                 iconLoc.X = (int)(xPos - 5);
-                iconLoc.Y = (int)((double)gpix_y0 - cv * gpix_yTotalHeight / yAxisTotalValueRange - 6);
+                iconLoc.Y = (int)(gpix_y0 - cv * gpix_yTotalHeight / yAxisTotalValueRange - 6);
                 if (iconLoc.X != uic.Location.X || iconLoc.Y != uic.Location.Y)
                     uic.Location = iconLoc;
                 if (uic.Visible != uic.sdV.activated)
@@ -385,8 +384,8 @@ namespace SDUIElements
             double v = 0;
             for (int t = 0; t <= SDTime.T_max; t++) {
                 v = uiv.sdV.cV(t);
-                pt1.X = (float)(gpix_x0 + t * gpix_xWidth / SDTime.T_max);
-                pt1.Y = (float)((double)gpix_y0 - v * (double)gpix_yTotalHeight / yAxisTotalValueRange);
+                pt1.X = gpix_x0 + t * gpix_xWidth / SDTime.T_max;
+                pt1.Y = (float)(gpix_y0 - v * gpix_yTotalHeight / yAxisTotalValueRange);
                 if (pt0.X > 0 && SDValue.isValue(v) && SDValue.isValue(pt0.Y) && SDValue.isValue(pt1.Y))
                 {
                     g.DrawLine(sdvpen, pt0, pt1);
@@ -458,15 +457,15 @@ namespace SDUIElements
             bool printit;
             int sy;
 
-            int y__resolution = 10;
-            markit = (gpix_yPosHeight / y__resolution >= 8);
-            printit = (gpix_yPosHeight / y__resolution >= 16);
+            int y_resolution = 10;
+            markit = (gpix_yPosHeight / y_resolution >= 8);
+            printit = (gpix_yPosHeight / y_resolution >= 16);
             sy = gpix_y0;
-            for (i = 0; i <= y__resolution; i++)
+            for (i = 0; i <= y_resolution; i++)
             {
                 if (yAxisMaxValue > 0)
                 {
-                    sy = gpix_y0 - i*gpix_yPosHeight / y__resolution;
+                    sy = gpix_y0 - i*gpix_yPosHeight / y_resolution;
                     if (markit || i%5==0) { 
                         pt0 = new PointF(gpix_x0 - (i % 5 == 0 ? (i % 10 == 0 ? 5 : 4) : 3), sy);
                         pt1 = new PointF(gpix_x0, sy);
@@ -474,7 +473,7 @@ namespace SDUIElements
                         //
                         // y-values as text
                         //
-                        tstr = SDValue.v2gstr(yAxisMaxValue * i / y__resolution);
+                        tstr = SDValue.v2gstr(yAxisMaxValue * i / y_resolution);
                         if (i > 0 && gpix_yPosHeight >= 25)
                         {
                             if (printit || i % 5 == 0) {
@@ -485,13 +484,13 @@ namespace SDUIElements
                 }
             }
             sy = gpix_y0;
-            markit = (gpix_yNegHeight / y__resolution >= 8);
-            printit = (gpix_yNegHeight / y__resolution >= 16);
-            for (i = 0; i <= y__resolution; i++)
+            markit = (gpix_yNegHeight / y_resolution >= 8);
+            printit = (gpix_yNegHeight / y_resolution >= 16);
+            for (i = 0; i <= y_resolution; i++)
             {
                 if (yAxisMinValue < 0)
                 {
-                    sy = gpix_y0 + i * gpix_yNegHeight / y__resolution;
+                    sy = gpix_y0 + i * gpix_yNegHeight / y_resolution;
                     if (markit || i % 5 == 0)
                     {
                         pt0 = new PointF(gpix_x0 - (i % 5 == 0 ? (i % 10 == 0 ? 5 : 4) : 3), sy);
@@ -500,7 +499,7 @@ namespace SDUIElements
                         //
                         // y-values as text
                         //
-                        tstr = SDValue.v2gstr(yAxisMinValue * i / y__resolution);
+                        tstr = SDValue.v2gstr(yAxisMinValue * i / y_resolution);
                         if (i > 0 && gpix_yNegHeight >= 25)
                         {
                             if (printit || i % 5 == 0) { 
@@ -563,12 +562,12 @@ namespace SDUIElements
         }
 
         protected virtual void fillCircle(Graphics g, float x, float y, float r, Color color) {
-            SolidBrush redBrush = new SolidBrush(color);
+            SolidBrush brush = new SolidBrush(color);
             RectangleF rectangle = new RectangleF(x - r / 2, y - r / 2, r, r); // 16x16
-            g.FillEllipse(redBrush, rectangle);
+            g.FillEllipse(brush, rectangle);
             Pen p = new Pen(Color.FromArgb(224, 172, 172, 172));
             g.DrawEllipse(p, rectangle);
-            redBrush.Dispose();
+            brush.Dispose();
             p.Dispose();
         }
 
