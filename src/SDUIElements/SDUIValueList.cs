@@ -56,8 +56,7 @@ namespace SDUIElements
                 sy = ui_value.Height;
                 ui_value.Location = new Point(x + index * sx, y + index * sy);
                 
-                Color back = SDUI_ColorFactory.CF.nextColor();                
-                ui_value.uiColor = back;
+                ui_value.uiColor = SDUI_ColorFactory.CF.nextColor();
                 
                 uiInputValues.Add(ui_value);                
                 ui_value.suppressEvents = false; // built: the row takes input from now on
@@ -176,8 +175,7 @@ namespace SDUIElements
                 sy = ui_value.Height;
                 ui_value.Location = new Point(x + index * sx, y + index * sy);
 
-                Color back = SDUI_ColorFactory.CF.nextColor();
-                ui_value.uiColor = back;
+                ui_value.uiColor = SDUI_ColorFactory.CF.nextColor();
 
                 uiTargetValues.Add(ui_value);
                 ui_value.suppressEvents = false; // built: the row takes input from now on

@@ -131,7 +131,7 @@ namespace SDUIElements
             this.Name = "SDUI_CommentEditor";
             this.Opacity = 0.95D;
             this.Text = "Detail Input Value - Comment Editor";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SDUI_DetailCommentEditor_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SDUI_CommentEditor_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.picBoxOK)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picBoxCancel)).EndInit();
             this.ResumeLayout(false);

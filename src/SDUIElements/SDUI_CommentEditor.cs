@@ -109,7 +109,7 @@ namespace SDUIElements
         /// Empty, so closing through the window's close box drops unsaved edits; only the OK click
         /// writes sdV.comment.
         /// </summary>
-        private void SDUI_DetailCommentEditor_FormClosing(object sender, FormClosingEventArgs e)
+        private void SDUI_CommentEditor_FormClosing(object sender, FormClosingEventArgs e)
         {
         }
 

@@ -33,10 +33,10 @@ namespace SDUIElements
 		/// Wraps an existing SDStockValue instead of creating a new one, so the control
 		/// shares that object with its caller.
 		/// </summary>
-		public SDUI_StockValue( SDStockValue sdaccv )
+		public SDUI_StockValue( SDStockValue sdsv )
 		{
 			// use the given SDStockValue instance 
-			sdV = sdaccv;
+			sdV = sdsv;
 
 			this.Name = "SDUI_StockValue";
 			this.uiColorPanel.Font = new System.Drawing.Font( "Palatino Linotype", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (byte)( 0 ) ) );

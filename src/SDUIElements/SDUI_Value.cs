@@ -25,7 +25,7 @@ namespace SDUIElements
         public event EventHandler UIV_ValueDeleted;
 
         public static readonly Color stdWhite = Color.FromArgb(216 + 32, 216 + 32, 216 + 32);
-        public static readonly Color stdDark = Color.FromArgb(20, 16, 40);
+        public static readonly Color stdDark = SDSettings.stdDarkColor;
 
         public static Color bgColor = stdDark;
         public static Color fgColor = stdWhite;
