@@ -25,7 +25,7 @@ namespace SDCEngine
         private SDModel[] _defSDModels;
         private List<SDModel> _sdModels;
         private string _uiProgramName;
-        private static readonly string XMILE_NAMESPACE = @"http://docs.oasis-open.org/xmile/ns/XMILE/v1.0";
+        private static readonly string XMILE_NAMESPACE = SDSettings.XMILE_NAMESPACE;
 
         public SDEngine()
         {
